@@ -241,9 +241,8 @@ namespace RalnoNix
                     dat.dataSysFunc.Beep = datTemp.dataSysFunc.Beep;
                 }
 
-                // True is returned even when the root element was absent and nothing was copied,
-                // so a true result does not mean dat was updated.
-                return true;
+                // A file without the root element is not one of ours: nothing was copied.
+                return isValid;
             }
             catch
             {

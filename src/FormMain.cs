@@ -1892,9 +1892,9 @@ namespace RalnoNix
                             // channel. Every cell except Rx is locked again.
                             if (strData == "" || strData == null)
                             {
-                                // The array is longer than the ten columns; SetValues fills the
-                                // cells from the front and ignores the extra entries.
-                                string[] data = { AppData.dataChannel[RowIndex].ChannelID, "", "", "", "", "", "", "", "","","","","","","","","",""};
+                                // One value per column: Mono's SetValues adds cells for any
+                                // extra entries and then throws.
+                                string[] data = { AppData.dataChannel[RowIndex].ChannelID, "", "", "", "", "", "", "", "",""};
                                 AppData.dataChannel[RowIndex].RxFreq = "";
                                 this.dGV.Rows[RowIndex].SetValues(data);
                                 for (int i = 0; i <(9+1); i++)
@@ -2185,7 +2185,7 @@ namespace RalnoNix
                 {
                     // Same layout as in dGV_CellEndEdit: the channel number stays and every other
                     // cell is blanked.
-                    string[] temp = { AppData.dataChannel[i].ChannelID, "", "", "", "", "", "", "", "", "","","","","","","","","" };
+                    string[] temp = { AppData.dataChannel[i].ChannelID, "", "", "", "", "", "", "", "", "" };
                     this.dGV.Rows[i].SetValues(temp);
                     this.dGV.Rows[i].ReadOnly = true;
                     this.dGV.Rows[i].Cells[1].ReadOnly = false;
