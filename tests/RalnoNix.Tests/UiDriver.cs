@@ -59,12 +59,17 @@ namespace RalnoNix.Tests
 
         public static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, Any).GetValue(owner);
+            Type type = owner.GetType();
+            while (type.GetField(name, Any) == null)
+            {
+                type = type.BaseType;
+            }
+            return (T)type.GetField(name, Any).GetValue(owner);
         }
 
         public static void Click(object owner, string name)
         {
-            object item = owner.GetType().GetField(name, Any).GetValue(owner);
+            object item = Field<object>(owner, name);
             if (item is ToolStripItem)
             {
                 ((ToolStripItem)item).PerformClick();
@@ -133,6 +138,26 @@ namespace RalnoNix.Tests
                 timer.Dispose();
             }
             return messages;
+        }
+
+        /// <summary>Types text into a grid cell and ends the edit, as a user does.</summary>
+        public static void Edit(DataGridView grid, int row, int column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        /// <summary>An answer for an open or save dialog: types path and presses its button.</summary>
+        public static Action<Form> FileName(string path)
+        {
+            return form =>
+            {
+                object dialog = Field<object>(form, "owner");
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Field<Button>(dialog, "openSaveButton").PerformClick();
+            };
         }
 
         /// <summary>An answer that waits in the dialog (it keeps doing its work) until it closes.</summary>
