@@ -13,6 +13,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Text;
 using System.Threading;
 
 namespace RadioStandIn
@@ -41,26 +42,18 @@ namespace RadioStandIn
 
             for (int i = 0; i < MemorySize; i++)
                 memory[i] = 0xFF;
-            if (File.Exists(memoryPath))
-            {
-                byte[] old = File.ReadAllBytes(memoryPath);
-                Array.Copy(old, memory, Math.Min(old.Length, MemorySize));
-            }
+            byte[] old = File.Exists(memoryPath) ? File.ReadAllBytes(memoryPath) : new byte[0];
+            Array.Copy(old, memory, Math.Min(old.Length, MemorySize));
             memoryFile = new FileStream(memoryPath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
             memoryFile.SetLength(MemorySize);
             Save(0, MemorySize);
 
             // One stream per direction, so the reader thread and the replies share no state.
-            FileStream portIn = OpenPort(portPath);
-            portOut = OpenPort(portPath);
+            FileStream portIn = new FileStream(portPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            portOut = new FileStream(portPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             new Thread(() => ReadPort(portIn)) { IsBackground = true }.Start();
             Serve();
             return 0;
-        }
-
-        static FileStream OpenPort(string path)
-        {
-            return new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
         }
 
         static void ReadPort(FileStream port)
@@ -75,6 +68,7 @@ namespace RadioStandIn
             }
             catch (IOException)
             {
+                // the other end is gone
             }
             received.CompleteAdding();
         }
@@ -87,7 +81,7 @@ namespace RadioStandIn
                 int cmd = pending >= 0 ? pending : Next(Timeout.Infinite);
                 pending = -1;
                 if (cmd < 0)
-                    return;     // the pty is gone
+                    return;
                 if (cmd == 0x02)
                 {
                     int next = Next(LoneTimeout);
@@ -96,7 +90,7 @@ namespace RadioStandIn
                     else if (next == 'P')
                     {
                         byte[] rest = Take(6);
-                        if (rest != null && System.Text.Encoding.ASCII.GetString(rest) == "ROGRAM")
+                        if (rest != null && Encoding.ASCII.GetString(rest) == "ROGRAM")
                             Reply("02 PROGRAM -> 06", 0x06);
                     }
                     else
@@ -136,14 +130,14 @@ namespace RadioStandIn
             }
         }
 
-        /// <summary>The next byte from the port, or -1 after timeout ms or when the port is gone.</summary>
+        // The next byte from the port, or -1 after timeout ms or when the port is gone.
         static int Next(int timeout)
         {
             byte b;
             return received.TryTake(out b, timeout) ? b : -1;
         }
 
-        /// <summary>count bytes, or null when the frame stalls (the rest of it is then ignored).</summary>
+        // count bytes, or null when the frame stalls (what came of it is dropped).
         static byte[] Take(int count)
         {
             byte[] bytes = new byte[count];
