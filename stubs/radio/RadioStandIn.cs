@@ -2,12 +2,10 @@
 // pseudo-terminal pair (made by socat) and answers the programming protocol that
 // src/Data/DataProtocol.cs speaks. Every answer comes from the radio's memory 0x0000-0x03FF,
 // kept in a 1024-byte file (created all 0xFF when missing, written through on every write frame).
-//   02 "PROGRAM"      -> 06
-//   02 (then silence) -> 8 ident bytes, memory 0x0000-0x0007
-//   06                -> 06
-//   45                -> 46 (end of session / second pass of a write)
-//   52 hi lo n        -> 57 hi lo n and n bytes of memory at hi:lo (the password is at 0x0130)
-//   57 hi lo n + data -> data stored, 06
+//   02 "PROGRAM" -> 06       02 then silence -> 8 ident bytes (memory 0x0000-0x0007)
+//   06 -> 06                 45 -> 46 (end of session / second pass of a write)
+//   52 hi lo n -> 57 hi lo n and n bytes of memory at hi:lo (the password is at 0x0130)
+//   57 hi lo n + n bytes -> bytes stored, 06
 // Unknown bytes are ignored; beyond 0x03FF reads give 0xFF and writes are dropped.
 // Usage: mono RadioStandIn.exe [-v] <pty-path> <memory-file>    (-v: one line per frame)
 using System;
@@ -40,13 +38,11 @@ namespace RadioStandIn
             }
             string portPath = args[args.Length - 2], memoryPath = args[args.Length - 1];
 
-            for (int i = 0; i < MemorySize; i++)
-                memory[i] = 0xFF;
             byte[] old = File.Exists(memoryPath) ? File.ReadAllBytes(memoryPath) : new byte[0];
-            Array.Copy(old, memory, Math.Min(old.Length, MemorySize));
-            memoryFile = new FileStream(memoryPath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
-            memoryFile.SetLength(MemorySize);
-            Save(0, MemorySize);
+            for (int i = 0; i < MemorySize; i++)
+                memory[i] = i < old.Length ? old[i] : (byte)0xFF;
+            memoryFile = new FileStream(memoryPath, FileMode.Create, FileAccess.Write);
+            Save();
 
             // One stream per direction, so the reader thread and the replies share no state.
             FileStream portIn = new FileStream(portPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
@@ -68,7 +64,6 @@ namespace RadioStandIn
             }
             catch (IOException)
             {
-                // the other end is gone
             }
             received.CompleteAdding();
         }
@@ -122,8 +117,7 @@ namespace RadioStandIn
                             continue;
                         for (int i = 0; i < length && address + i < MemorySize; i++)
                             memory[address + i] = data[i];
-                        if (address < MemorySize)
-                            Save(address, Math.Min(length, MemorySize - address));
+                        Save();
                         Reply(frame + " " + BitConverter.ToString(data) + " -> 06", 0x06);
                     }
                 }
@@ -159,10 +153,10 @@ namespace RadioStandIn
             return bytes;
         }
 
-        static void Save(int address, int length)
+        static void Save()
         {
-            memoryFile.Position = address;
-            memoryFile.Write(memory, address, length);
+            memoryFile.Position = 0;
+            memoryFile.Write(memory, 0, MemorySize);
             memoryFile.Flush();
         }
 

@@ -57,7 +57,7 @@ namespace RalnoNix.Tests
             string exe = Path.Combine(RepositoryRoot, "stubs/radio/bin/Debug/net48/RadioStandIn.exe");
             radio = Launch("mono", exe + " " + RadioPort + " " + MemoryFile);
             WaitUntil(() => File.Exists(MemoryFile) && new FileInfo(MemoryFile).Length == 0x400);
-            Thread.Sleep(500);
+            Thread.Sleep(1000);
         }
 
         public void StopRadio()
