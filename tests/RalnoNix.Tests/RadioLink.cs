@@ -60,15 +60,9 @@ namespace RalnoNix.Tests
             Thread.Sleep(1000);
         }
 
-        public void StopRadio()
-        {
-            Stop(radio);
-            radio = null;
-        }
-
         public void Dispose()
         {
-            StopRadio();
+            Stop(radio);
             Stop(socat);
             Directory.Delete(Folder, true);
         }
