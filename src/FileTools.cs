@@ -136,12 +136,14 @@ namespace RalnoNix
             // A separate instance collects the parsed values so that dat is only touched after the
             // whole file has been read.
             DataSetApp datTemp = new DataSetApp();
+            bool flgSetTemp = FormMain.FlgSet;
+            XmlReader xRead = null;
             try
             {
                 int chn = 0;
                 bool isValid = false;
                 int i;
-                XmlReader xRead = XmlReader.Create(path);
+                xRead = XmlReader.Create(path);
 
                 while (xRead.Read())
                 {
@@ -194,7 +196,7 @@ namespace RalnoNix
                             // The flag is compared to the exact text written by bool.ToString in
                             // save, so "True" gives true and any other value, including a missing
                             // attribute, gives false.
-                            FormMain.FlgSet = (xRead.GetAttribute(7) == "True");
+                            flgSetTemp = (xRead.GetAttribute(7) == "True");
                             break;
 
                         default:
@@ -205,10 +207,11 @@ namespace RalnoNix
                 xRead.Close();
 
                 // Values are parsed into datTemp first and copied to dat only if the root element
-                // was seen, so a parse exception leaves dat's channels and system settings
-                // unchanged.
+                // was seen, so a parse exception leaves dat's channels and system settings, and
+                // FormMain.FlgSet, unchanged.
                 if (isValid)
                 {
+                    FormMain.FlgSet = flgSetTemp;
                     // Sixteen channels are always copied, so channels missing from the file take
                     // their values from a fresh DataSetApp rather than keeping dat's current ones.
                     for (i = 0; i < 16; i++)
@@ -247,7 +250,8 @@ namespace RalnoNix
             catch
             {
                 // Any failure, such as a missing file, malformed XML or a non-numeric attribute,
-                // ends as false with dat left unchanged.
+                // ends as false with dat left unchanged and the file closed.
+                if (xRead != null) xRead.Close();
                 return false;
             }
         }

@@ -1091,9 +1091,9 @@ namespace RalnoNix
                 myReg = Registry.CurrentUser.OpenSubKey(@"SoftWare\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers", true);
                 if (myReg == null)
                 {
-                    // If the per-user key cannot be opened, the layer is written under
-                    // LocalMachine instead.
-                    myReg = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SoftWare\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers");
+                    // If the per-user key does not exist yet, it is created; a user without
+                    // administrator rights may not create keys under LocalMachine.
+                    myReg = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SoftWare\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers");
                 }
                 if (myReg.GetValue(ff2) == null)
                 {
@@ -1345,12 +1345,12 @@ namespace RalnoNix
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 string fp = ofd.FileName;
-                // filePath is set before reading, so it names the chosen file even when the read
-                // fails.
-                filePath = fp;                
+                // filePath names the chosen file only once it was read, so a file that failed to
+                // read is not overwritten by the next Save.
                 FileTools tools = new FileTools();
                 if(tools.read(fp, AppData))
                 {
+                    filePath = fp;
                     LoadData(AppData.dataChannel);
                 }
                 else
@@ -1455,7 +1455,7 @@ namespace RalnoNix
         private void mProgram_Write_Click(object sender, EventArgs e)
         {
             string[] ports = SerialPort.GetPortNames();
-            if (portName != null && ports.Length > 0)
+            if (Array.IndexOf(ports, portName) >= 0)
             {
                 Frm_Progress format = new Frm_Progress(AppData);
                 if (lang == "Chinese" || lang == "Chinese TW")
@@ -1488,7 +1488,7 @@ namespace RalnoNix
         {
             string strData;
             string[] ports = SerialPort.GetPortNames();
-            if (portName != null && ports.Length > 0)
+            if (Array.IndexOf(ports, portName) >= 0)
             {
                 Frm_Progress format = new Frm_Progress(AppData);
                 if (lang == "Chinese" || lang == "Chinese TW")
@@ -1602,6 +1602,7 @@ namespace RalnoNix
         {
             Frm_About about = new Frm_About();
             about.ShowDialog();
+            about.Dispose();
         }
 
         // 点击取消单元格的编辑(去掉背景色)
@@ -1791,7 +1792,28 @@ namespace RalnoNix
                         if (blFlag2)
                         {
                             // 频率范围判断(400.00MHz--480.00MHz)=>(40000000--48000000)
-                            Freq = System.Convert.ToDouble(strData);
+                            // Text that is no number, such as a lone '.', is refused like a
+                            // second '.'.
+                            if (!double.TryParse(strData, out Freq))
+                            {
+                                if (lang == "Chinese")
+                                {
+                                    MessageBox.Show("请输入正确的频率!");
+                                }
+                                else
+                                {
+                                    MessageBox.Show("The Frequence's format is error！");
+                                }
+                                if (ColumnIndex == 1)
+                                {
+                                    this.dGV.CurrentCell.Value = AppData.dataChannel[RowIndex].RxFreq;    // 重新设置值
+                                }
+                                else
+                                {
+                                    this.dGV.CurrentCell.Value = AppData.dataChannel[RowIndex].TxFreq;    // 重新设置值
+                                }
+                                break;
+                            }
                             // Frequencies are kept in units of 10 Hz, so 438.51 MHz becomes
                             // 43851000. Convert.ToUInt32 below rounds to the nearest integer, so a
                             // product like 43850999.9999 from floating-point error still ends up
@@ -2423,6 +2445,8 @@ namespace RalnoNix
                 case 2:     // 发射频率
                     dgvTxt = (DataGridViewTextBoxEditingControl)e.Control;
                     dgvTxt.SelectAll();                                     // 选中文本框中的全部内容  
+                    // The grid reuses its editing control, so the handler is attached only once.
+                    dgvTxt.KeyPress -= new KeyPressEventHandler(Cells_KeyPress);
                     dgvTxt.KeyPress += new KeyPressEventHandler(Cells_KeyPress);    // 文本框的按键事件
                     break;
             }

@@ -74,6 +74,11 @@ namespace RalnoNix
             {
                 components.Dispose();
             }
+            // The picture, Logo.ico from a file among them, goes with the dialog and frees the file.
+            if (disposing && pictureBox1.Image != null)
+            {
+                pictureBox1.Image.Dispose();
+            }
             base.Dispose(disposing);
         }
         private void InitializeComponent()

@@ -196,7 +196,14 @@ namespace RalnoNix
         {
             string rn;
             if (string.IsNullOrEmpty(text)) return "";
-            double dbRetVal = double.Parse(text);
+            double dbRetVal;
+            // A second dot gets through the key filter: text that is no number is refused here.
+            if (!double.TryParse(text, out dbRetVal))
+            {
+                if (lang == "Chinese") MessageBox.Show("请输入正确频率!");
+                else MessageBox.Show("The Frequence's format is error！");
+                return "";
+            }
             // Converts MHz to 10 Hz units, e.g. 435.5 becomes 43550000, the same scale saveData
             // parses.
             dbRetVal *= 100000;
@@ -444,9 +451,10 @@ namespace RalnoNix
 
         private void num_Sel1_ValueChanged(object sender, EventArgs e)
         {
-            // Keeps the end above the start so the range covers at least two channels; the check
-            // against 16 avoids pushing num_Sel2 past its maximum.
-            if(num_Sel2.Value<16)
+            // Keeps the end above the start so the range covers at least two channels; an end
+            // already above the start stays as chosen. The start's maximum is 15, so the end never
+            // passes its maximum of 16.
+            if(num_Sel2.Value <= num_Sel1.Value)
             num_Sel2.Value = num_Sel1.Value + 1;
         }
 

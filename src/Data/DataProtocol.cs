@@ -9,10 +9,11 @@ namespace RalnoNix.Data
     class DataProtocol
     {
         /// <summary>
-        /// Static so it survives between passes of the handshake. In write mode the handshake runs
-        /// twice. The first pass ends with the 0x45/0x46 exchange, which sets this flag and
-        /// restarts at STATE_HANDSHAKE1. On the second pass STATE_HANDSHAKE4 sees the flag, clears
-        /// it and returns success without asking for the password again.
+        /// In write mode the handshake runs twice. The first pass ends with the 0x45/0x46 exchange,
+        /// which sets this flag and restarts at STATE_HANDSHAKE1. On the second pass
+        /// STATE_HANDSHAKE4 sees the flag, clears it and returns success without asking for the
+        /// password again. handShake clears it when it starts, so a session that ended between the
+        /// two passes leaves no flag for the next one.
         /// </summary>
         private static bool FlgSure = false;
 
@@ -37,8 +38,8 @@ namespace RalnoNix.Data
             if (!flagRetry)
             {
                 flagRetry = true;
-                timesForRetry--;
-                if (timesForRetry == 0)
+                // Atomic, so a reset that the protocol loop makes meanwhile is not lost.
+                if (System.Threading.Interlocked.Decrement(ref timesForRetry) == 0)
                     flagTransmitting = false;
             }
         }
@@ -168,6 +169,11 @@ namespace RalnoNix.Data
             {
                 return PROMPT.ILLEGAL_DATA;
             }
+            finally
+            {
+                // The session is over: no more retry ticks. The next handshake starts it again.
+                timer.Stop();
+            }
         }
 
        
@@ -180,6 +186,7 @@ namespace RalnoNix.Data
         private PROMPT handShake()
         {
             byte[] tabelACK = new byte[8];
+            FlgSure = false;
             while (flagTransmitting)
             {
                 // 重试
@@ -1208,7 +1215,8 @@ namespace RalnoNix.Data
             try
             {
                 double dHigh = double.Parse(freq);
-                ret0 = (uint)(dHigh * 100000);
+                // Rounded, not truncated: a double just under the decimal value keeps its last digit.
+                ret0 = Convert.ToUInt32(dHigh * 100000);
                 uiTemp = Convert.ToUInt32(ret0.ToString(), 16);
                 ret[3] = (byte)(uiTemp >> 24);
                 ret[2] = (byte)(uiTemp >> 16);

@@ -67,6 +67,11 @@ namespace RalnoNix.Tests
                 Assert.Equal(new[] { "请输入正确的频率!" }, messages);
                 Assert.Equal("450.00000", grid.Rows[1].Cells[2].Value);
                 Assert.Equal("450.00000", Channel(form, 1).TxFreq);
+
+                // A lone '.' is no number either.
+                messages = UiDriver.Answer(() => UiDriver.Edit(grid, 1, 2, "."));
+                Assert.Equal(new[] { "请输入正确的频率!" }, messages);
+                Assert.Equal("450.00000", grid.Rows[1].Cells[2].Value);
                 form.Close();
             });
         }

@@ -64,13 +64,14 @@ namespace RalnoNix.Tests
                 {
                     messages = UiDriver.Answer(() =>
                     {
+                        Type(dialog, "tB_RxFreq", "430.1.2");
                         Type(dialog, "tB_RxFreq", "390");
                         UiDriver.Click(dialog, "btn_OK");
                     });
                     stayedOpen = dialog.Visible;
                     UiDriver.Click(dialog, "btn_Cancel");
                 });
-                Assert.Equal(new[] { "超出频率范围!\n400 -- 480MHz", "请输入正确频率!" }, messages);
+                Assert.Equal(new[] { "请输入正确频率!", "超出频率范围!\n400 -- 480MHz", "请输入正确频率!" }, messages);
                 Assert.True(stayedOpen);
                 Assert.Equal("", form.dGV.Rows[0].Cells[1].Value);
                 form.Close();

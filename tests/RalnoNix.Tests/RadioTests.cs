@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using RalnoNix.Data;
 using Xunit;
@@ -37,6 +38,36 @@ namespace RalnoNix.Tests
             FormMain.FlgPwd = newPassword != null;
             FormMain.newPwd = newPassword ?? "";
             FormMain.FlgSet = false;
+        }
+
+        // A radio that answers the first handshake pass of a write up to its 0x46, swallows the
+        // second pass's 02 "PROGRAM" and then falls silent. One stream per direction, as the
+        // stand-in has: Mono's FileStream sends a read byte again on the next write of the same
+        // stream.
+        private static Thread SilentAfterFirstPass(string port)
+        {
+            Thread radio = new Thread(() =>
+            {
+                using (FileStream input = new FileStream(port, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
+                using (FileStream output = new FileStream(port, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
+                {
+                    int[] asked = { 8, 1, 1, 4, 1, 1, 8 };
+                    byte[][] answers = { new byte[] { 0x06 }, new byte[8], new byte[] { 0x06 },
+                        new byte[] { 0x57, 0x01, 0x30, 0x08, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF },
+                        new byte[] { 0x06 }, new byte[] { 0x46 }, new byte[0] };
+                    for (int i = 0; i < asked.Length; i++)
+                    {
+                        for (int n = 0; n < asked[i]; n += input.Read(new byte[asked[i]], 0, asked[i] - n))
+                        {
+                        }
+                        output.Write(answers[i], 0, answers[i].Length);
+                        output.Flush();
+                    }
+                }
+            });
+            radio.IsBackground = true;
+            radio.Start();
+            return radio;
         }
 
         private static byte[] Block(byte[] memory, int address)
@@ -132,12 +163,19 @@ namespace RalnoNix.Tests
                 byte[] memory = Enumerable.Repeat((byte)0xFF, 0x400).ToArray();
                 new byte[] { (byte)'4', (byte)'2' }.CopyTo(memory, 0x0130);
                 File.WriteAllBytes(link.MemoryFile, memory);
-                link.StartRadio();
                 DataSetApp data = new DataSetApp();
                 Frm_Progress progress;
                 List<string> messages;
 
+                // A write whose radio falls silent between the two handshake passes fails, and
+                // the next session still asks for the password.
                 Session("", null);
+                Thread silent = SilentAfterFirstPass(link.RadioPort);
+                Assert.Equal(DialogResult.Cancel, Transfer("Write", data, out progress, out messages));
+                Assert.Equal(new[] { "Communication failed!" }, messages);
+                Assert.True(silent.Join(5000));
+                link.StartRadio();
+
                 Assert.Equal(DialogResult.Cancel, Transfer("Read", data, out progress, out messages));
                 Assert.Equal(new[] { "Password error!" }, messages);
                 Assert.Same(data, progress.appData);
