@@ -61,7 +61,7 @@ namespace RalnoNix
 
             // Exactly sixteen channels are written, so dat must hold at least sixteen entries or
             // an index exception makes save return false.
-            for (i = 0; i < 16; i++)
+            for (i = 0; i < DataSetApp.MAX_CHANNEL_NUM; i++)
             {
                 xWri.WriteStartElement(nodeOfChannel[0]);
                 // Attribute order here must match the GetAttribute indexes in read, which fetches
@@ -214,7 +214,7 @@ namespace RalnoNix
                     FormMain.FlgSet = flgSetTemp;
                     // Sixteen channels are always copied, so channels missing from the file take
                     // their values from a fresh DataSetApp rather than keeping dat's current ones.
-                    for (i = 0; i < 16; i++)
+                    for (i = 0; i < DataSetApp.MAX_CHANNEL_NUM; i++)
                     {
                         dat.dataChannel[i].ChannelID = datTemp.dataChannel[i].ChannelID;
                         dat.dataChannel[i].RxFreq = datTemp.dataChannel[i].RxFreq;

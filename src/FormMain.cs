@@ -1271,7 +1271,7 @@ namespace RalnoNix
             // rows 0-15 and expect dataChannel to hold at least 16 entries. New rows show only the
             // channel number and stay locked except for the Rx frequency, the one cell that opens
             // a channel.
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < DataSetApp.MAX_CHANNEL_NUM; i++)
             {
                 DataGridViewRow dgvr = new DataGridViewRow();
                 dgvr.CreateCells(dGV);
@@ -1285,7 +1285,7 @@ namespace RalnoNix
             changeFormLanguage(lang);
 
             // FCC禁止
-            if (RalnoNix.FormMain.VERSION_ID == 2)
+            if (RalnoNix.FormMain.VERSION_ID == VERSION_NORMAL)
             {
                 // This runs after changeFormLanguage, so ckBox_Write was already set from the
                 // Hopping value in Setting.ini. Clearing TunePath and FlgSet here affects only
@@ -1822,14 +1822,14 @@ namespace RalnoNix
                             // Anything above 480 MHz is pulled down to 48000000 here. It then
                             // passes the range check below and is stored as 480.00000 instead of
                             // being refused; only values under 400 MHz reach the error message.
-                            if(Freq > 48000000)
-                               Freq = 48000000;
+                            if(Freq > DataSetApp.theMaxFreq)
+                               Freq = DataSetApp.theMaxFreq;
                             uint num = System.Convert.ToUInt32(Freq);
 
-                            if (num > 48000000 || num < 40000000)
+                            if (num > DataSetApp.theMaxFreq || num < DataSetApp.theMinFreq)
                             {
-                                int num1 = 40000000 / 100000;
-                                int num2 = 48000000 / 100000;
+                                int num1 = DataSetApp.theMinFreq / 100000;
+                                int num2 = DataSetApp.theMaxFreq / 100000;
                                 if (lang == "Chinese")
                                 {
                                     MessageBox.Show("超出频率范围!\n" + num1 + " -- " + num2 + "MHz");
@@ -2200,7 +2200,7 @@ namespace RalnoNix
         //加载数据
         public void LoadData(RalnoNix.Data.DataChnInfo[] dat)
         {
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < DataSetApp.MAX_CHANNEL_NUM; i++)
             {
                 // An empty RxFreq is the marker for an unused channel.
                 if (AppData.dataChannel[i].RxFreq == "")

@@ -77,7 +77,7 @@ namespace RalnoNix
             {
                 s_row = 0;
                 // All channels means indices 0..15, so tmpData must hold at least 16 entries.
-                e_row = 16;
+                e_row = DataSetApp.MAX_CHANNEL_NUM;
             }
             else                    //自定义
             {
@@ -115,19 +115,19 @@ namespace RalnoNix
                     // the entered value and the next gets +frint; with frint 1250, the third
                     // channel is 43012500 + 2500 = 43015000 (430.15000 MHz).
                     freqvalue += (frint * (i - s_row));
-                    if (freqvalue > 48000000)
+                    if (freqvalue > DataSetApp.theMaxFreq)
                     {
                         // Clamped channels stay at the band edge rather than wrapping, so several
                         // channels at the end of a long range can share 480.00000.
-                        freqvalue = 48000000;
+                        freqvalue = DataSetApp.theMaxFreq;
                     }
                 }
                 else                //减频
                 {
                     freqvalue -= (frint * (i - s_row));
-                    if (freqvalue < 40000000)
+                    if (freqvalue < DataSetApp.theMinFreq)
                     {
-                        freqvalue = 40000000;
+                        freqvalue = DataSetApp.theMinFreq;
                     }
                 }
                 tmpFloat = Convert.ToDouble(freqvalue);
@@ -143,17 +143,17 @@ namespace RalnoNix
                 if (OptDir == 0)  //加频
                 {
                     freqvalue += (frint * (i - s_row));
-                    if (freqvalue > 48000000)
+                    if (freqvalue > DataSetApp.theMaxFreq)
                     {
-                        freqvalue = 48000000;
+                        freqvalue = DataSetApp.theMaxFreq;
                     }
                 }
                 else                //减频
                 {
                     freqvalue -= (frint * (i - s_row));
-                    if (freqvalue < 40000000)
+                    if (freqvalue < DataSetApp.theMinFreq)
                     {
-                        freqvalue = 40000000;
+                        freqvalue = DataSetApp.theMinFreq;
                     }
                 }
                 tmpFloat = Convert.ToDouble(freqvalue);
@@ -207,9 +207,9 @@ namespace RalnoNix
             // Converts MHz to 10 Hz units, e.g. 435.5 becomes 43550000, the same scale saveData
             // parses.
             dbRetVal *= 100000;
-            if (dbRetVal > 48000000) dbRetVal = 48000000;
+            if (dbRetVal > DataSetApp.theMaxFreq) dbRetVal = DataSetApp.theMaxFreq;
             uint uintFreq = Convert.ToUInt32(dbRetVal);
-            if (uintFreq > 48000000 || uintFreq < 40000000)
+            if (uintFreq > DataSetApp.theMaxFreq || uintFreq < DataSetApp.theMinFreq)
             {
                 int highout = 480, lowout = 400;
                 if (lang == "Chinese") MessageBox.Show("超出频率范围!\n" + lowout + " -- " + highout + "MHz");
