@@ -1078,8 +1078,8 @@ namespace RalnoNix
             int major = Environment.OSVersion.Version.Major; // 主版本号
             int minor = Environment.OSVersion.Version.Minor;
 
-            string ff = Path.GetFileName(Application.ExecutablePath);
-            string ff2 = System.Environment.CurrentDirectory + "\\" + ff;
+            string exeName = Path.GetFileName(Application.ExecutablePath);
+            string exePath = System.Environment.CurrentDirectory + "\\" + exeName;
             RegistryKey myReg;
 
             // 判断Windows版本(5.1或6.1)
@@ -1095,12 +1095,12 @@ namespace RalnoNix
                     // administrator rights may not create keys under LocalMachine.
                     myReg = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SoftWare\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers");
                 }
-                if (myReg.GetValue(ff2) == null)
+                if (myReg.GetValue(exePath) == null)
                 {
                     // After setting the value, the app starts a new copy of itself and kills this
                     // one before InitializeComponent runs. The new copy finds the value and skips
                     // this block.
-                    myReg.SetValue(ff2, "WIN2000");
+                    myReg.SetValue(exePath, "WIN2000");
                     Application.ExitThread();
                     Application.Exit();
                     Application.Restart();
@@ -1457,18 +1457,18 @@ namespace RalnoNix
             string[] ports = SerialPort.GetPortNames();
             if (Array.IndexOf(ports, portName) >= 0)
             {
-                Frm_Progress format = new Frm_Progress(AppData);
+                Frm_Progress progress = new Frm_Progress(AppData);
                 if (lang == "Chinese" || lang == "Chinese TW")
                 {
-                    format.Text = "写频";
+                    progress.Text = "写频";
                 }
                 else
                 {
-                    format.Text = "Write";
+                    progress.Text = "Write";
                 }
 
-                format.portName = portName;
-                format.ShowDialog();
+                progress.portName = portName;
+                progress.ShowDialog();
             }
             else
             {
@@ -1490,17 +1490,17 @@ namespace RalnoNix
             string[] ports = SerialPort.GetPortNames();
             if (Array.IndexOf(ports, portName) >= 0)
             {
-                Frm_Progress format = new Frm_Progress(AppData);
+                Frm_Progress progress = new Frm_Progress(AppData);
                 if (lang == "Chinese" || lang == "Chinese TW")
                 {
-                    format.Text = "读频";
+                    progress.Text = "读频";
                 }
                 else
                 {
-                    format.Text = "Read";
+                    progress.Text = "Read";
                 }
-                format.portName = portName;
-                if (format.ShowDialog() == DialogResult.OK)
+                progress.portName = portName;
+                if (progress.ShowDialog() == DialogResult.OK)
                 {
                     if (lang == "Chinese")
                     {
@@ -1517,13 +1517,13 @@ namespace RalnoNix
 
                     // A successful read replaces AppData with the data the progress form holds, so
                     // unsaved edits in the grid are dropped.
-                    AppData = format.appData;
+                    AppData = progress.appData;
 
                     // FlgSet becomes true only if the hopping code read from the radio is one of
-                    // the ten codes DataToHexString knows. LoadData then sets ckBox_Write from it,
+                    // the ten codes JmpCodeToGroupName knows. LoadData then sets ckBox_Write from it,
                     // and its CheckedChanged handler stores Hopping in Setting.ini when the state
                     // changes.
-                    strData = DataToHexString(AppData.dataSysFunc.Jmpcode);
+                    strData = JmpCodeToGroupName(AppData.dataSysFunc.Jmpcode);
                     if (strData == "")
                     {
                         FlgSet = false;
@@ -1575,7 +1575,7 @@ namespace RalnoNix
         // 语言切换
         private void mSet_Language_Click(object sender, EventArgs e)
         {
-            string lang1 = lang;
+            string oldLang = lang;
 
             // 获得应用程序当前路径 
             string iniPath = AppDomain.CurrentDomain.BaseDirectory + "Setting.ini";
@@ -1583,9 +1583,9 @@ namespace RalnoNix
             FormLanguage language = new FormLanguage();
             if (language.ShowDialog() == DialogResult.OK)
             {
-                // lang1 holds the language from before the dialog. Setting.ini and the UI change
+                // oldLang holds the language from before the dialog. Setting.ini and the UI change
                 // only if lang differs afterwards.
-                if (lang != lang1)
+                if (lang != oldLang)
                 {
                     //写ini文件
                     WritePrivateProfileString("Config", "Lang", lang, iniPath);
@@ -1726,8 +1726,8 @@ namespace RalnoNix
                 int RowIndex = this.dGV.CurrentCell.RowIndex;
                 int ColumnIndex = this.dGV.CurrentCell.ColumnIndex;
                 string strData = System.Convert.ToString(this.dGV.CurrentCell.Value);
-                bool blFlag1;
-                bool blFlag2;
+                bool blDotFound;
+                bool blUpdate;
                 bool blError;
                 double Freq;
             
@@ -1735,8 +1735,8 @@ namespace RalnoNix
                 {
                     case 1:
                     case 2:                                      
-                        blFlag1 = false;
-                        blFlag2 = false;
+                        blDotFound = false;
+                        blUpdate = false;
                         blError = false;
 
                         // 判断无效格式
@@ -1746,9 +1746,9 @@ namespace RalnoNix
                             {
                                 if (c == '.')
                                 {
-                                    if(blFlag1 == false)
+                                    if(blDotFound == false)
                                     {
-                                       blFlag1 = true;
+                                       blDotFound = true;
                                     }
                                     else
                                     {
@@ -1768,7 +1768,7 @@ namespace RalnoNix
                                         {
                                             this.dGV.CurrentCell.Value = AppData.dataChannel[RowIndex].TxFreq;    // 重新设置值
                                         }
-                                        blFlag2 = false;
+                                        blUpdate = false;
                                         blError = true;
                                         // This break only leaves the foreach. blError then leaves
                                         // the whole switch case, so an entry with a second '.'
@@ -1785,11 +1785,11 @@ namespace RalnoNix
                             }
 
                             // 正常时
-                            blFlag2 = true;
+                            blUpdate = true;
                         }
 
                         // 是否更新到属性数据中
-                        if (blFlag2)
+                        if (blUpdate)
                         {
                             // 频率范围判断(400.00MHz--480.00MHz)=>(40000000--48000000)
                             // Text that is no number, such as a lone '.', is refused like a
@@ -1828,15 +1828,15 @@ namespace RalnoNix
 
                             if (num > DataSetApp.theMaxFreq || num < DataSetApp.theMinFreq)
                             {
-                                int num1 = DataSetApp.theMinFreq / 100000;
-                                int num2 = DataSetApp.theMaxFreq / 100000;
+                                int minMHz = DataSetApp.theMinFreq / 100000;
+                                int maxMHz = DataSetApp.theMaxFreq / 100000;
                                 if (lang == "Chinese")
                                 {
-                                    MessageBox.Show("超出频率范围!\n" + num1 + " -- " + num2 + "MHz");
+                                    MessageBox.Show("超出频率范围!\n" + minMHz + " -- " + maxMHz + "MHz");
                                 }
                                 else
                                 {
-                                    MessageBox.Show("Out of the range!\n" + num1 + " -- " + num2 + "MHz");
+                                    MessageBox.Show("Out of the range!\n" + minMHz + " -- " + maxMHz + "MHz");
                                 }
 
                                 if (ColumnIndex == 1)
@@ -1950,8 +1950,8 @@ namespace RalnoNix
                             // Both tone columns share one item list, so the Rx list also serves Tx
                             // lookups. The raw cell value is looked up, so a lower-case entry
                             // misses here and is checked below in its upper-cased form.
-                            int str = Col_RxCTS.Items.IndexOf(this.dGV.CurrentCell.Value);
-                            if (str == -1)
+                            int itemIndex = Col_RxCTS.Items.IndexOf(this.dGV.CurrentCell.Value);
+                            if (itemIndex == -1)
                             {
                                 double data = 0;
                                 int len = tempStr.Length;
@@ -2149,48 +2149,48 @@ namespace RalnoNix
         }
 
         // 数据格式化
-        private string DataToHexString(int buf)
+        private string JmpCodeToGroupName(int code)
         {
             string msg = "";
             // Maps the ten known hopping codes to group names. Any other value gives "", which
             // mProgram_Read_Click takes to mean no hopping code. 0x31F equals the JmpCode default.
-            if ( buf == 0x31F)
+            if ( code == 0x31F)
             {
                 msg = "默认组";
             }
-            else if ( buf == 0x323)
+            else if ( code == 0x323)
             {
                 msg = "2组";
             }
-            else if ( buf == 0x33A)
+            else if ( code == 0x33A)
             {
                 msg = "3组";
             }
-            else if ( buf == 0x341)
+            else if ( code == 0x341)
             {
                 msg = "4组";
             }
-            else if ( buf == 0x35B)
+            else if ( code == 0x35B)
             {
                 msg = "5组";
             }
-            else if ( buf == 0x362)
+            else if ( code == 0x362)
             {
                 msg = "6组";
             }
-            else if ( buf == 0x388)
+            else if ( code == 0x388)
             {
                 msg = "7组";
             }
-            else if ( buf == 0x396)
+            else if ( code == 0x396)
             {
                 msg = "8组";
             }
-            else if ( buf == 0x3A5)
+            else if ( code == 0x3A5)
             {
                 msg = "9组";
             }
-            else if ( buf == 0x3BE)
+            else if ( code == 0x3BE)
             {
                 msg = "10组";
             }
@@ -2231,7 +2231,7 @@ namespace RalnoNix
             }
 
             // 绑定单个控件到源
-            bingDingTheControls(AppData.dataSysFunc);
+            bindTheControls(AppData.dataSysFunc);
         }
 
         // 界面语言切换
@@ -2476,7 +2476,7 @@ namespace RalnoNix
         }
 
         // 绑定单个控件到数据源
-        private void bingDingTheControls(RalnoNix.Data.DataSysFunc data)
+        private void bindTheControls(RalnoNix.Data.DataSysFunc data)
         {
             // Values from a file or the radio are clamped to the last index each control holds, so
             // the SelectedIndex bindings never get an out-of-range value. coBox_SQL has 10 entries
