@@ -1112,8 +1112,7 @@ namespace RalnoNix
 
             // Overrides the 20x20 set in InitializeComponent, so toolbar images are shown at
             // 32x32.
-            Size sIcon = new Size(32, 32);
-            toolStrip.ImageScalingSize = sIcon;
+            toolStrip.ImageScalingSize = new Size(32, 32);
 
             //调用读ini文件函数
             getSettingFile();
@@ -1226,8 +1225,7 @@ namespace RalnoNix
             try
             {
                 string iconPath = AppDomain.CurrentDomain.BaseDirectory + "Logo.ico";
-                Icon ic = new Icon(iconPath);
-                this.Icon = ic;
+                this.Icon = new Icon(iconPath);
             }
             catch 
             { 
@@ -1919,7 +1917,7 @@ namespace RalnoNix
                                 string[] data = { AppData.dataChannel[RowIndex].ChannelID, "", "", "", "", "", "", "", "",""};
                                 AppData.dataChannel[RowIndex].RxFreq = "";
                                 this.dGV.Rows[RowIndex].SetValues(data);
-                                for (int i = 0; i <(9+1); i++)
+                                for (int i = 0; i < 10; i++)
                                 {
                                     if (i != 1)
                                         this.dGV.Rows[RowIndex].Cells[i].ReadOnly = true;
@@ -2129,7 +2127,6 @@ namespace RalnoNix
                 SendKeys.Send("{TAB}");
                 if (this.dGV.CurrentCell != null)
                 {
-                    int RowIndex = this.dGV.CurrentCell.RowIndex;
                     int ColIndex = this.dGV.CurrentCell.ColumnIndex;
 
                     if (ColIndex == 9)

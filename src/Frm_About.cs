@@ -35,7 +35,6 @@ namespace RalnoNix
         {
 
             String lang = FormMain.lang;
-            System.Text.StringBuilder VersionNo = new System.Text.StringBuilder(255);
             String imgStr = AppDomain.CurrentDomain.BaseDirectory + "Logo.ico";
             try
             {

@@ -98,9 +98,9 @@ namespace RalnoNix
                 tmpData[i].PowerMode = cbB_Power.SelectedIndex;
                 // The stored flag is the inverse of the checkbox: checked gives 0 and unchecked
                 // gives 1, unlike Jmpfreq below.
-                tmpData[i].BusyLock = cBox_BusyLock.Checked ? 0 : (byte)1;
-                tmpData[i].ScanAdd = cBox_ScanAdd.Checked ? 0 : (byte)1;
-                tmpData[i].Jmpfreq = cBox_JmpFreq.Checked ? 1 : (ushort)0;
+                tmpData[i].BusyLock = cBox_BusyLock.Checked ? 0 : 1;
+                tmpData[i].ScanAdd = cBox_ScanAdd.Checked ? 0 : 1;
+                tmpData[i].Jmpfreq = cBox_JmpFreq.Checked ? 1 : 0;
 
                 //接收频率
                 tmpStr = tmpData[i].RxFreq.Replace(".", "");

@@ -285,7 +285,7 @@ namespace RalnoNix.Data
                                     }
                                     for (int i = pbt_pwd.Length; i < 6; i++)
                                     {
-                                        if ((byte)0xFF != bufForReceiveData[i + 4])
+                                        if (0xFF != bufForReceiveData[i + 4])
                                         {
                                             flagTransmitting = false;
                                             return PROMPT.PWD_ERR;
@@ -549,8 +549,6 @@ namespace RalnoNix.Data
                                 // decodes. Bytes 9..11 stay 0xFF.
                                 if ((eepAddr & 0x0008) == 0x0008)
                                 {
-                                    highDat = new byte[2];
-
                                     highDat = SubAudioToData(
                                                 appData.dataChannel[ChnIdx].RxCtsDcs);
                                     tabelWrite[4] = highDat[0];
@@ -559,7 +557,6 @@ namespace RalnoNix.Data
                                                 appData.dataChannel[ChnIdx].TxCtsDcs);
                                     tabelWrite[6] = highDat[0];
                                     tabelWrite[7] = highDat[1];
-                                    tabelWrite[8] = 0; 
                                     tabelWrite[8] = (byte)(
                                         appData.dataChannel[ChnIdx].Jmpfreq << 7);
                                     tabelWrite[8] |= (byte)
@@ -923,7 +920,7 @@ namespace RalnoNix.Data
                         case STATE.STATE_WRITE2:
                             if (sp.BytesToRead >= 1)
                             {
-                                if (((byte)sp.ReadByte()) == 0x06)
+                                if (sp.ReadByte() == 0x06)
                                 {
                                     // The last block sent is at offset 0x00B8. Once it is
                                     // acknowledged, the stage is done.
@@ -1248,12 +1245,12 @@ namespace RalnoNix.Data
                     UInt16 uiTemp = Convert.ToUInt16(str1, 16);
                     if ('N' == strDat[4])
                     {
-                        ret[1] = (byte)(((byte)(uiTemp >> 8)) | 0x80);
+                        ret[1] = (byte)((uiTemp >> 8) | 0x80);
                         ret[0] = (byte)(uiTemp);
                     }
                     else
                     {
-                        ret[1] = (byte)(((byte)(uiTemp >> 8)) | 0xC0);
+                        ret[1] = (byte)((uiTemp >> 8) | 0xC0);
                         ret[0] = (byte)(uiTemp);
                     }
                 }
