@@ -1518,9 +1518,9 @@ namespace RalnoNix
                     AppData = progress.appData;
 
                     // FlgSet becomes true only if the hopping code read from the radio is one of
-                    // the ten codes JmpCodeToGroupName knows. LoadData then sets ckBox_Write from it,
-                    // and its CheckedChanged handler stores Hopping in Setting.ini when the state
-                    // changes.
+                    // the ten codes JmpCodeToGroupName knows. LoadData then sets ckBox_Write from
+                    // it, and its CheckedChanged handler stores Hopping in Setting.ini when the
+                    // state changes.
                     strData = JmpCodeToGroupName(AppData.dataSysFunc.Jmpcode);
                     if (strData == "")
                     {
